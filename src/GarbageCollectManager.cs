@@ -1,0 +1,10 @@
+using UnityEngine;
+using System;
+
+class GarbageCollectManager : MonoBehaviour 
+{
+  public static void Collector()
+  {
+    GC.Collect();
+  }
+}
