@@ -1,0 +1,5 @@
+public enum DieCause
+{
+	Damaged,
+	UpSideDown
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The sceneries a run goes through.
+/// </summary>
+public enum Environment
+{
+	City = 1,
+	Forest = 2,
+	Desert = 3
+}

@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// The trucks' stored stats, kept in PlayerPrefs. Each stat is the upgrade level (1 to 5) plus twice
+/// the truck's index, so a truck never upgraded is at level 1.
+/// </summary>
+public class InitialCarProperties
+{
+	public static CarType CarOnScreen
+	{
+		get { return (CarType)PlayerPrefs.GetInt("CarOnScreen"); }
+		set { PlayerPrefs.SetInt("CarOnScreen", (int)value); }
+	}
+
+	public static int GetCurFuelCapacity(CarType car)
+	{
+		return PlayerPrefs.GetInt("FuelCapacity" + car, 1 + 2 * (int)car);
+	}
+
+	public static void SetCurFuelCapacity(CarType car, int value)
+	{
+		PlayerPrefs.SetInt("FuelCapacity" + car, value);
+	}
+
+	public static int GetCurDamageResistance(CarType car)
+	{
+		return PlayerPrefs.GetInt("DamageResistance" + car, 1 + 2 * (int)car);
+	}
+
+	public static void SetCurDamageResistance(CarType car, int value)
+	{
+		PlayerPrefs.SetInt("DamageResistance" + car, value);
+	}
+
+	public static int GetCurStuntMultiplier(CarType car)
+	{
+		return PlayerPrefs.GetInt("StuntMultiplier" + car, 1 + 2 * (int)car);
+	}
+
+	public static void SetCurStuntMultiplier(CarType car, int value)
+	{
+		PlayerPrefs.SetInt("StuntMultiplier" + car, value);
+	}
+
+	public static int GetCurScoreMultiplier(CarType car)
+	{
+		return PlayerPrefs.GetInt("ScoreMultiplier" + car, 1 + 2 * (int)car);
+	}
+
+	public static void SetCurScoreMultiplier(CarType car, int value)
+	{
+		PlayerPrefs.SetInt("ScoreMultiplier" + car, value);
+	}
+
+	/// <summary>
+	/// "On" for a truck the player owns (AirborneRazer from the start), "Off" otherwise.
+	/// </summary>
+	public static string GetCurCarStatus(CarType car)
+	{
+		return PlayerPrefs.GetString("CarStatus" + car, car == CarType.AirborneRazer ? "On" : "Off");
+	}
+
+	public static void SetCurCarStatus(CarType car, string status)
+	{
+		PlayerPrefs.SetString("CarStatus" + car, status);
+	}
+}

@@ -1,0 +1,7 @@
+public enum UpgradeType
+{
+	Fuel,
+	Damage,
+	ScoreMultplier,
+	StuntMultiplier
+}
