@@ -8,9 +8,8 @@ public class AccMeter : MonoBehaviour {
 	void Update () 
 	{
 		vctr.x = Input.acceleration.x;
-		// Rotate uses last frame's y; Translate uses this frame's x and y.
-		transform.Rotate(vctr);
 		vctr.y = Input.acceleration.y;
+		transform.Rotate(vctr);
 		transform.Translate(vctr);
 	}
 }

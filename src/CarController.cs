@@ -361,6 +361,8 @@ public class CarController : MonoBehaviour
 						ParticleManager._Instance.ActivateBoost(true,BoostRender);
 						DataHadler.PerfectLandingCount++;
 						MissionData.PerfectLandingCount++;
+						GameSceneGUIHandler._ScrGameSceneGUIHanderInstance.PefectLandingPopUp();
+						GameSceneGUIHandler._ScrGameSceneGUIHanderInstance.ShowBonusPopUp(DataHadler.TotalRotaion);
 					}
 					// BOOST ON LAND 
 					StartCoroutine(BoostOnLand());

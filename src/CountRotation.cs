@@ -58,10 +58,10 @@ public class CountRotation : MonoBehaviour
 				DataHadler.TotalRotaion++;
 				miRightRotation++;
 				MissionData.RightRotationCount++;
+				// Adds back the threshold actually used before the take-off angle is reset, keeping
+				// the overshoot, for example -365 becomes -5. The next flip then needs a full 360°.
+				totalRotation = totalRotation + (360 - DefaultRotationAngle);
 				DefaultRotationAngle = 0;
-				// Adding 360 brings the count back to 0 while keeping the overshoot, for example
-				// -365 becomes -5. The next flip then needs a full 360°.
-				totalRotation = 360 + totalRotation;
 				if(DataHadler.selectedEnvironment ==Environment.Desert)
 				{	
 					ScortextMaterial.color = Color.black;

@@ -27,13 +27,12 @@ public class GameLoadingScreen : MonoBehaviour {
 		// loading screen alive alongside it.
 		if (exitScript.GameType == 0) 
 		{
-			Application.LoadLevelAdditiveAsync ("Game");
+			asyncOp = Application.LoadLevelAdditiveAsync ("Game");
 		} 
 		else 
 		{
-			Application.LoadLevelAdditiveAsync ("GameVr");
+			asyncOp = Application.LoadLevelAdditiveAsync ("GameVr");
 		}
-		DestroyObject ();
 	}
 
 	void Update () 

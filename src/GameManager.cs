@@ -44,6 +44,7 @@ public class GameManager : MonoBehaviour
   void Awake()
   {
     GarbageCollectManager.Collector();
+    DataHadler.MachineProcessorCount = SystemInfo.processorCount;
     shInstance = SoundHandler.Instance;
     maudio = GetComponent<AudioSource>();
     CheckUpgrade();
@@ -107,6 +108,7 @@ public class GameManager : MonoBehaviour
     yield return null;
     mGoSelectedTruck = Instantiate(_Trucks[(int)InitialCarProperties.CarOnScreen]) as GameObject;
     PathHandlerNew.Instance._Car = mGoSelectedTruck.transform;
+    PathHandlerNew.Instance._sHInctance = mGoSelectedTruck.GetComponent<ScoreHandler>();
     BackgroundScroller.Instance._Car = mGoSelectedTruck.rigidbody;
     ActivateCar();
     ActivateCamera();

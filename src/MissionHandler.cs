@@ -495,9 +495,7 @@ public class MissionHandler {
 				}
 				break;
 			case 44:
-				// This needs exactly 5, so a value that has already gone past 5 never completes
-				// the mission.
-				if(MissionData.DailyBonus5day == 5)
+				if(MissionData.DailyBonus5day >= 5)
 				{
 				PlayerPrefs.SetString("Mission"+pMission,"Done");
 				Missions.SetMissionStatus(pMission,2);

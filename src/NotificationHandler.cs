@@ -11,10 +11,12 @@ public class NotificationHandler
 	
 	public static void Notification(String str,float hours,float min,float sec)
 	{
+		LocalNotification.Schedule(str, TimeSpan.FromSeconds(hours * 3600 + min * 60 + sec));
 	}
 		
 	public static void DisableNotification()
 	{
+		LocalNotification.CancelAll();
 	}
 	
 	public static void EnableNotification()
@@ -32,9 +34,8 @@ public class NotificationHandler
 		}
 		else
 		{
-			// Only the Hours part of the span is passed on, not the whole days, so a delay over 24
-			// hours loses its days.
-			Notification("Hey there, Your daily Bonus is ready to claim. Break the crate!!!!",s.Hours,s.Minutes,s.Seconds);
+			// The whole hours, days included, then the minutes and seconds left over.
+			Notification("Hey there, Your daily Bonus is ready to claim. Break the crate!!!!",(int)s.TotalHours,s.Minutes,s.Seconds);
 		}
 	}
 }

@@ -550,7 +550,7 @@ public class PathHandlerNew : MonoBehaviour {
 					mHardPathBG[number-1-30].position = new Vector3(-500f,0,0);
 			}
 			// Puts the truck 3 units past the revive piece's x origin.
-			car.transform.position = new Vector3(mRevivePath.transform.position.x,car.transform.position.z,car.transform.position.z) + new Vector3(3.0f,0,0);
+			car.transform.position = new Vector3(mRevivePath.transform.position.x,car.transform.position.y,car.transform.position.z) + new Vector3(3.0f,0,0);
 
 
 		}

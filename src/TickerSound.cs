@@ -21,6 +21,7 @@ public class TickerSound : MonoBehaviour {
 			if(no > 60)
 				no = 60;
 			float invokeTime = 1f / no;
+			InvokeRepeating("PlayTicker", 0, invokeTime);
 
 		}
 	}
