@@ -1,0 +1,115 @@
+// The host's part of a run: what the device and the physics engine would do for each command, and
+// the state that a player would see. It holds no game logic; all that it prints is the scripts' own.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Host
+{
+	static float sGroundY;
+
+	/// <summary>Carries out one command line; false if it is not one of the commands.</summary>
+	public static bool Do(string line)
+	{
+		string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+		string argument = words.Length > 1 ? words[1] : string.Empty;
+		GameObject truck = CarController.Inctance ? CarController.Inctance.gameObject : null;
+		switch (words[0])
+		{
+			case "wait":
+				PlayerLoop.Run(Number(argument));
+				return true;
+			case "touch":
+				SystemInfo.deviceType = DeviceType.Desktop;
+				Input.mousePosition = new Vector3(Screen.width * (argument == "left" ? 0.25f : 0.75f), Screen.height / 2f, 0);
+				Input.SetMouseButton(argument != "off");
+				break;
+			case "tilt":
+				SystemInfo.deviceType = DeviceType.Handheld;
+				Input.acceleration = new Vector3(Number(argument), 0, 0);
+				break;
+			case "tap":
+				GameObject button = GameObject.Find(argument);
+				if (button != null)
+					button.SendMessage("OnMouseUpAsButton");
+				break;
+			case "key":
+				Input.PressKey(KeyCode.Escape);
+				PlayerLoop.Frame();
+				break;
+			case "coin":
+				Collect(GameScene.Coin, truck);
+				return true;
+			case "fuel":
+				Collect(argument == "big" ? GameScene.BigFuel : GameScene.SmallFuel, truck);
+				return true;
+			case "obstacle":
+				GameObject crate = Spawn(GameScene.Crate, truck);
+				truck.transform.FindChild("BodyCollider").SendMessage("OnTriggerEnter", crate.collider);
+				break;
+			case "air":
+				SetGrounded(truck, false);
+				sGroundY = truck.transform.position.y;
+				PlayerLoop.Frame();
+				truck.transform.position += new Vector3(0, Number(argument), 0);
+				break;
+			case "ground":
+				truck.transform.position = new Vector3(truck.transform.position.x, sGroundY, truck.transform.position.z);
+				truck.rigidbody.angularVelocity = Vector3.zero;
+				SetGrounded(truck, true);
+				break;
+			case "turn":
+				float degrees = Number(argument);
+				for (float done = 0; Math.Abs(done) < Math.Abs(degrees) - 0.001f; PlayerLoop.Frame())
+				{
+					float step = Math.Sign(degrees) * Math.Min(30f, Math.Abs(degrees - done));
+					truck.transform.Rotate(new Vector3(0, 0, step));
+					done += step;
+				}
+				return true;
+			default:
+				return false;
+		}
+		PlayerLoop.Frame();
+		return true;
+	}
+
+	/// <summary>The open screen and the run as a player sees them.</summary>
+	public static string State()
+	{
+		GameObject manager = GameObject.Find("ScreenManager");
+		string screen = manager != null ? manager.GetComponent<ScreenHandler>()._CurrentScreen.name : Application.loadedLevelName;
+		ScoreHandler score = ScoreHandler.Instance;
+		return string.Format(CultureInfo.InvariantCulture,
+			"screen {0,-17} distance {1,6:F1} score {2,5} coins {3,4} fuel {4:F2} health {5:F2} flips {6} perfect {7} boost {8:F2} over {9}",
+			screen, score ? score.DistanceTravel : 0, score ? score.Score : 0, DataHadler.OneGameCoinCollected, DataHadler.RemainingFuel,
+			DataHadler.TruckHealth, DataHadler.OneGameFlipCount, DataHadler.PerfectLandingCount, DataHadler.RemainingBoost, DataHadler.GameOver ? "yes" : "no");
+	}
+
+	/// <summary>The truck drives through the pickup: it is put just ahead, comes into view, then touches the truck.</summary>
+	static void Collect(GameObject prefab, GameObject truck)
+	{
+		GameObject pickup = Spawn(prefab, truck);
+		pickup.SendMessage("OnTriggerEnter", truck.GetComponentInChildren<SphereCollider>());
+		PlayerLoop.Frame();
+	}
+
+	static GameObject Spawn(GameObject prefab, GameObject truck)
+	{
+		GameObject item = UnityEngine.Object.Instantiate(prefab) as GameObject;
+		item.transform.position = truck.transform.position + new Vector3(1, 0, 0);
+		PlayerLoop.Frame();
+		return item;
+	}
+
+	static void SetGrounded(GameObject truck, bool grounded)
+	{
+		foreach (WheelCollider wheel in truck.GetComponentsInChildren<WheelCollider>())
+			wheel.isGrounded = grounded;
+	}
+
+	static float Number(string text)
+	{
+		return float.Parse(text, CultureInfo.InvariantCulture);
+	}
+}
