@@ -466,7 +466,7 @@ namespace UnityEngine
 		internal readonly MonoBehaviour mOwner;
 		internal readonly IEnumerator mRoutine;
 		internal double mResumeAt;
-		internal int mResumeFrame;
+		internal int mResumePhase;
 		internal object mWait;
 		internal bool mDone;
 

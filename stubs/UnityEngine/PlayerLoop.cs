@@ -19,6 +19,7 @@ namespace UnityEngine
 		internal const float DeltaTime = 0.02f;
 		internal static double sTime;
 		internal static int sFrame;
+		static int sCoroutinePhases; // coroutine phases begun: a yield resumes in the next one
 		internal static string sLoadedLevel = string.Empty;
 
 		static readonly List<GameObject> sObjects = new List<GameObject>();
@@ -51,6 +52,7 @@ namespace UnityEngine
 			ForEachScript(Running, s => Call(s, "FixedUpdate", null));
 			Physics.Step(sObjects, DeltaTime);
 			ForEachScript(Running, s => Call(s, "Update", null));
+			sCoroutinePhases++;
 			foreach (Coroutine c in sCoroutines.ToArray())
 			{
 				if (!c.mDone && Ready(c))
@@ -137,6 +139,7 @@ namespace UnityEngine
 			sLoads.Clear();
 			sTime = 0;
 			sFrame = 0;
+			sCoroutinePhases = 0;
 			sLoadedLevel = string.Empty;
 			Input.Reset();
 			AudioListener.volume = 1f;
@@ -299,7 +302,7 @@ namespace UnityEngine
 				return ((Coroutine)c.mWait).mDone;
 			if (c.mWait is AsyncOperation)
 				return ((AsyncOperation)c.mWait).isDone;
-			return sFrame >= c.mResumeFrame && sTime + 1e-6 >= c.mResumeAt;
+			return sCoroutinePhases >= c.mResumePhase && sTime + 1e-6 >= c.mResumeAt;
 		}
 
 		static void Step(Coroutine c)
@@ -311,7 +314,7 @@ namespace UnityEngine
 			}
 			object current = c.mRoutine.Current;
 			c.mWait = current;
-			c.mResumeFrame = sFrame + 1;
+			c.mResumePhase = sCoroutinePhases + 1;
 			c.mResumeAt = current is WaitForSeconds ? sTime + ((WaitForSeconds)current).mSeconds : 0;
 		}
 
