@@ -154,9 +154,11 @@ public class RunTests : World
 	[Fact]
 	public void CoinsAreCountedDoubledWithTheDoublerAndMendTheTruck()
 	{
+		SystemInfo.processorCount = 4; // effects are on from four cores
 		StartRun();
 		Do("coin");
 		Assert.Equal(1, DataHadler.OneGameCoinCollected);
+		Assert.True(ParticleManager._Instance._CoinCollect.isPlaying);
 		DataHadler.CoinDoublerMul = 2;
 		DataHadler.TruckHealth = 0.5f;
 		CarDamageHandler.Instance.CoinCollectedForHealth = 98;
