@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): the player loop and scenes, driven by the host. Each
 // Frame() is one frame at a fixed 0.02 s: Start, the visibility of renderers, FixedUpdate, the physics
-// step, Update, coroutines, invokes, LateUpdate, then the destroys and a level load. Not the engine itself.
+// step, Update, coroutines, invokes, LateUpdate, OnGUI, then the destroys and a level load. Not the
+// engine itself.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return PlayerLoop.DeltaTime; } }
-		public static float time { get { return (float)PlayerLoop.sTime; } }
 	}
 
 	public static class Screen

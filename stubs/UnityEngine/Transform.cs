@@ -35,16 +35,6 @@ namespace UnityEngine
 			get { return mParent == null ? this : mParent.root; }
 		}
 
-		public int childCount
-		{
-			get { return mChildren.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return mChildren[index];
-		}
-
 		internal Quaternion rotation
 		{
 			get { return mParent == null ? mLocalRotation : mParent.rotation * mLocalRotation; }
@@ -61,12 +51,6 @@ namespace UnityEngine
 		{
 			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return mLocalRotation.eulerAngles; }
-			set { mLocalRotation = Quaternion.Euler(value); }
 		}
 
 		public Vector3 lossyScale

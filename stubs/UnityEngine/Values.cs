@@ -247,13 +247,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random sRandom = new System.Random();
-
-		/// <summary>Seeds the generator, so that a run can be repeated.</summary>
-		public static int seed
-		{
-			set { sRandom = new System.Random(value); }
-		}
+		static readonly System.Random sRandom = new System.Random();
 
 		/// <summary>min up to, not including, max.</summary>
 		public static int Range(int min, int max)

@@ -120,6 +120,19 @@ public class RunTests : World
 	}
 
 	[Fact]
+	public void TheBodyHittingThePathEndsTheJumpWithoutReward()
+	{
+		StartRun();
+		Do("air 5", "turn 180");
+		Collider path = GameObject.Find("Start(Clone)").transform.FindChild("Collider").collider;
+		Truck.SendMessage("OnCollisionEnter", new Collision(Truck.transform.FindChild("BodyCollider").collider, path));
+		Assert.True(CarController.Inctance.IsGrounded);
+		Assert.Equal(0, CameraFallow._CameraFallow.MaxDistance);
+		Do("turn 180", "ground");
+		Assert.False(DataHadler.StartBoost);
+	}
+
+	[Fact]
 	public void TheTenthPerfectLandingPays500Coins()
 	{
 		StartRun();

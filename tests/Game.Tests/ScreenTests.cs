@@ -26,6 +26,21 @@ public class ScreenTests : World
 	}
 
 	[Fact]
+	public void OnlyALongMissionTextScrollsOnThePauseScreen()
+	{
+		StartRun();
+		DataHadler.strMission1 = "Collect 3000 coins in a single run without a revive";
+		DataHadler.strMission2 = "Do 2 front flips";
+		Do("tap BtnPause");
+		GamePauseScreenHandler pause = GameObject.Find("GamePause").GetComponent<GamePauseScreenHandler>();
+		Vector3 first = pause.MissionText1.transform.localPosition, second = pause.MissionText2.transform.localPosition;
+		Do("wait 1");
+		Assert.Equal(first.x - 3, pause.MissionText1.transform.localPosition.x, 1);
+		Assert.Equal(first.x + 2, pause.MissionTextDummy1.transform.localPosition.x, 1);
+		Assert.Equal(second, pause.MissionText2.transform.localPosition);
+	}
+
+	[Fact]
 	public void RetryStartsTheRunAgain()
 	{
 		StartRun();
