@@ -57,10 +57,7 @@ public static class GameScene
 		manager._directionlight = Obj("Directional light", manager.transform, typeof(Light));
 		manager._SceneObjects = new GameObject[0];
 		manager._uiObjects = new GameObject[0];
-		manager._Trucks = new GameObject[7];
-		GameObject truck = Truck();
-		for (int i = 0; i < manager._Trucks.Length; i++)
-			manager._Trucks[i] = truck;
+		manager._Trucks = Repeat(Truck(), 7); // one truck stands in for every type
 		manager._FuelDownCondition = TextEffect("FuelDown", manager.transform);
 		manager._FuelDownCondition._FuelDown = true;
 		manager._PerfectLandingExtraEffect = TextEffect("PerfectLandingExtra", manager.transform);

@@ -75,7 +75,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
+			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject clone = CloneHierarchy(source, null, map);
 			clone.name = source.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map)
