@@ -245,7 +245,7 @@ namespace UnityEngine
 			c.mGameObject = this;
 			mComponents.Add(c);
 			if (c is MonoBehaviour)
-				PlayerLoop.Awaken((MonoBehaviour)c);
+				PlayerLoop.Activate(this, false);
 			return c;
 		}
 

@@ -220,17 +220,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Awaken(MonoBehaviour s)
-		{
-			GameObject go = s.gameObject;
-			if (sBuilding > 0 || go.mIsPrefab || !go.activeInHierarchy)
-				return;
-			s.mAwoken = true;
-			Call(s, "Awake", null);
-			if (s.enabled && !s.mDestroyed)
-				Call(s, "OnEnable", null);
-		}
-
 		internal static void Deactivate(GameObject go)
 		{
 			foreach (Component c in go.mComponents.ToArray())
