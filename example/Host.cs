@@ -7,18 +7,25 @@ using UnityEngine;
 public static class Host
 {
 	static float sGroundY;
+	static readonly string[] sNumbered = { "wait", "tilt", "air", "turn" };
+	static readonly string[] sTruckCommands = { "coin", "fuel", "obstacle", "air", "ground", "turn" };
 
-	/// <summary>Carries out one command line; false if it is not one of the commands.</summary>
-	public static bool Do(string line)
+	/// <summary>Carries out one command line; null when done, else what keeps it from being done.</summary>
+	public static string Do(string line)
 	{
 		string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 		string argument = words.Length > 1 ? words[1] : string.Empty;
-		GameObject truck = CarController.Inctance ? CarController.Inctance.gameObject : null;
+		float number = 0;
+		if (Array.IndexOf(sNumbered, words[0]) >= 0 && !float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+			return "not a number";
+		GameObject truck = CarController.Inctance && CarController.Inctance.gameObject.activeSelf ? CarController.Inctance.gameObject : null;
+		if (truck == null && Array.IndexOf(sTruckCommands, words[0]) >= 0)
+			return "no truck in the scene";
 		switch (words[0])
 		{
 			case "wait":
-				PlayerLoop.Run(Number(argument));
-				return true;
+				PlayerLoop.Run(number);
+				return null;
 			case "touch":
 				SystemInfo.deviceType = DeviceType.Desktop;
 				Input.mousePosition = new Vector3(Screen.width * (argument == "left" ? 0.25f : 0.75f), Screen.height / 2f, 0);
@@ -26,7 +33,7 @@ public static class Host
 				break;
 			case "tilt":
 				SystemInfo.deviceType = DeviceType.Handheld;
-				Input.acceleration = new Vector3(Number(argument), 0, 0);
+				Input.acceleration = new Vector3(number, 0, 0);
 				break;
 			case "tap":
 				GameObject button = GameObject.Find(argument);
@@ -39,10 +46,10 @@ public static class Host
 				break;
 			case "coin":
 				Collect(GameScene.Coin, truck);
-				return true;
+				return null;
 			case "fuel":
 				Collect(argument == "big" ? GameScene.BigFuel : GameScene.SmallFuel, truck);
-				return true;
+				return null;
 			case "obstacle":
 				GameObject crate = Spawn(GameScene.Crate, truck);
 				truck.transform.FindChild("BodyCollider").SendMessage("OnTriggerEnter", crate.collider);
@@ -51,7 +58,7 @@ public static class Host
 				SetGrounded(truck, false);
 				sGroundY = truck.transform.position.y;
 				PlayerLoop.Frame();
-				truck.transform.position += new Vector3(0, Number(argument), 0);
+				truck.transform.position += new Vector3(0, number, 0);
 				break;
 			case "ground":
 				truck.transform.position = new Vector3(truck.transform.position.x, sGroundY, truck.transform.position.z);
@@ -59,19 +66,18 @@ public static class Host
 				SetGrounded(truck, true);
 				break;
 			case "turn":
-				float degrees = Number(argument);
-				for (float done = 0; Math.Abs(done) < Math.Abs(degrees) - 0.001f; PlayerLoop.Frame())
+				for (float done = 0; Math.Abs(done) < Math.Abs(number) - 0.001f; PlayerLoop.Frame())
 				{
-					float step = Math.Sign(degrees) * Math.Min(30f, Math.Abs(degrees - done));
+					float step = Math.Sign(number) * Math.Min(30f, Math.Abs(number - done));
 					truck.transform.Rotate(new Vector3(0, 0, step));
 					done += step;
 				}
-				return true;
+				return null;
 			default:
-				return false;
+				return "unknown command";
 		}
 		PlayerLoop.Frame();
-		return true;
+		return null;
 	}
 
 	/// <summary>The open screen and the run as a player sees them.</summary>
@@ -106,10 +112,5 @@ public static class Host
 	{
 		foreach (WheelCollider wheel in truck.GetComponentsInChildren<WheelCollider>())
 			wheel.isGrounded = grounded;
-	}
-
-	static float Number(string text)
-	{
-		return float.Parse(text, CultureInfo.InvariantCulture);
 	}
 }

@@ -10,6 +10,11 @@ if (args.Length != 1)
 	Console.Error.WriteLine("usage: dotnet run --project example -- COMMANDS.txt");
 	return 2;
 }
+if (!File.Exists(args[0]))
+{
+	Console.Error.WriteLine("no such file: " + args[0]);
+	return 2;
+}
 SystemInfo.processorCount = 4; // the phone's cores: dust, trails and pickup effects are on
 GameScene.Register();
 Application.LoadLevel("Game");
@@ -20,9 +25,10 @@ foreach (string raw in File.ReadAllLines(args[0]))
 	string line = raw.Trim();
 	if (line.Length == 0 || line.StartsWith("#"))
 		continue;
-	if (!Host.Do(line))
+	string problem = Host.Do(line);
+	if (problem != null)
 	{
-		Console.Error.WriteLine("unknown command: " + line);
+		Console.Error.WriteLine(problem + ": " + line);
 		return 1;
 	}
 	Console.WriteLine(line.PadRight(16) + " " + Host.State());

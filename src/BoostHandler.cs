@@ -55,7 +55,7 @@ public class BoostHandler : MonoBehaviour
 
 	void Update()
 	{
-		if(DataHadler.StartBoost && !DataHadler.GamePause)
+		if(DataHadler.StartBoost && !DataHadler.GamePause && !DataHadler.GameOver)
 		{
 			BoostRemaining -= Time.deltaTime / mfDrainTime;
 			if(BoostRemaining <= 0)

@@ -124,7 +124,10 @@ public class CarDamageHandler : MonoBehaviour
 		{
 			shInstance.PlayAudio(shInstance.gpDamage,true);
 			GroundEffectParticle.Play();
-			StartCoroutine(GameSceneGUIHandler._ScrGameSceneGUIHanderInstance.DamagePopup());
+			if(GameSceneGUIHandler._ScrGameSceneGUIHanderInstance != null)
+			{
+				StartCoroutine(GameSceneGUIHandler._ScrGameSceneGUIHanderInstance.DamagePopup());
+			}
 			StartCoroutine(WaitForCollision());
 			// At zero health the cooldown is not armed.
 			if(DataHadler.TruckHealth != 0)

@@ -222,6 +222,8 @@ public class RunTests : World
 		PlayerLoop.Run(1f);
 		Assert.Equal("GameOver", Screen);
 		Assert.True(DataHadler.GameOver);
+		Do("obstacle"); // no HUD is open to show the hit
+		Assert.Equal(0.5f, DataHadler.TruckHealth);
 		PlayerLoop.Run(2f);
 		Assert.Equal("GameOverScene", Application.loadedLevelName);
 	}
@@ -287,7 +289,8 @@ public class RunTests : World
 	{
 		InitialCarProperties.CarOnScreen = car;
 		Application.LoadLevel("Game");
-		PlayerLoop.Run(2.6f);
+		PlayerLoop.Run(3.62f);
+		Assert.Equal(0, CarController.Inctance._RRWheelCollider.brakeTorque); // the truck sets off
 		Assert.Equal(stuntDoubler, DataHadler.StuntBonusDoubler);
 		Assert.Equal(magnet, CarController.Inctance.Magnet.activeSelf);
 		Assert.Equal(magnet ? 4.5f : 1.05f, Truck.GetComponentInChildren<SphereCollider>().radius);

@@ -60,7 +60,7 @@ public abstract class World
 	protected static void Do(params string[] commands)
 	{
 		foreach (string command in commands)
-			Assert.True(Host.Do(command), command);
+			Assert.Null(Host.Do(command));
 	}
 
 	/// <summary>A new object in the scene with these components; Awake reaches it after setup.</summary>
