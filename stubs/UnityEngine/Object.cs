@@ -466,7 +466,7 @@ namespace UnityEngine
 		internal readonly MonoBehaviour mOwner;
 		internal readonly IEnumerator mRoutine;
 		internal double mResumeAt;
-		internal int mResumePhase;
+		internal int mResumeFrame;
 		internal object mWait;
 		internal bool mDone;
 

@@ -20,7 +20,6 @@ namespace UnityEngine
 		internal const float DeltaTime = 0.02f;
 		internal static double sTime;
 		internal static int sFrame;
-		static int sCoroutinePhases; // coroutine phases begun: a yield resumes in the next one
 		internal static string sLoadedLevel = string.Empty;
 
 		static readonly List<GameObject> sObjects = new List<GameObject>();
@@ -53,7 +52,6 @@ namespace UnityEngine
 			ForEachScript(Running, s => Call(s, "FixedUpdate", null));
 			Physics.Step(sObjects, DeltaTime);
 			ForEachScript(Running, s => Call(s, "Update", null));
-			sCoroutinePhases++;
 			foreach (Coroutine c in sCoroutines.ToArray())
 			{
 				if (!c.mDone && Ready(c))
@@ -140,7 +138,6 @@ namespace UnityEngine
 			sLoads.Clear();
 			sTime = 0;
 			sFrame = 0;
-			sCoroutinePhases = 0;
 			sLoadedLevel = string.Empty;
 			Input.Reset();
 			AudioListener.volume = 1f;
@@ -292,7 +289,7 @@ namespace UnityEngine
 				return ((Coroutine)c.mWait).mDone;
 			if (c.mWait is AsyncOperation)
 				return ((AsyncOperation)c.mWait).isDone;
-			return sCoroutinePhases >= c.mResumePhase && sTime + 1e-6 >= c.mResumeAt;
+			return sFrame >= c.mResumeFrame && sTime + 1e-6 >= c.mResumeAt;
 		}
 
 		static void Step(Coroutine c)
@@ -304,7 +301,7 @@ namespace UnityEngine
 			}
 			object current = c.mRoutine.Current;
 			c.mWait = current;
-			c.mResumePhase = sCoroutinePhases + 1;
+			c.mResumeFrame = sFrame + 1; // a yield waits for the next frame
 			c.mResumeAt = current is WaitForSeconds ? sTime + ((WaitForSeconds)current).mSeconds : 0;
 		}
 

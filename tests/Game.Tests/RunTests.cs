@@ -232,7 +232,7 @@ public class RunTests : World
 	public void HitsCostHalfTheHealthWithACooldownAndTheSecondWrecksTheTruck()
 	{
 		StartRun();
-		Do("obstacle");
+		Do("obstacle", "wait 0.02"); // the popup's text comes a frame after the hit
 		Assert.Equal(0.5f, DataHadler.TruckHealth);
 		Assert.NotEqual(string.Empty, Hud._damageText.text);
 		Do("obstacle");
