@@ -17,12 +17,6 @@ namespace UnityEngine
 
 		public bool enabled = true;
 
-		public Material sharedMaterial
-		{
-			get { return mMaterial; }
-			set { mMaterial = value; mOwnMaterial = false; }
-		}
-
 		/// <summary>This renderer's own copy of its material, made on first use.</summary>
 		public Material material
 		{
@@ -35,7 +29,6 @@ namespace UnityEngine
 				}
 				return mMaterial;
 			}
-			set { mMaterial = value; mOwnMaterial = true; }
 		}
 
 		internal static void UpdateVisibility(List<GameObject> objects)

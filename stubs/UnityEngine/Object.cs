@@ -165,10 +165,6 @@ namespace UnityEngine
 		public int layer;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
@@ -319,7 +315,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Light light { get { return GetComponent<Light>(); } }
 
 		/// <summary>The first active object of that name.</summary>
@@ -351,12 +346,10 @@ namespace UnityEngine
 		public override string name
 		{
 			get { return mGameObject.name; }
-			set { mGameObject.name = value; }
 		}
 
 		public string tag
 		{
-			get { return mGameObject.tag; }
 			set { mGameObject.tag = value; }
 		}
 
@@ -368,16 +361,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class
 		{
 			return mGameObject.GetComponent<T>();
-		}
-
-		public T GetComponentInChildren<T>() where T : class
-		{
-			return mGameObject.GetComponentInChildren<T>();
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : class
-		{
-			return mGameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
 		public T GetComponentInParent<T>() where T : class
@@ -394,7 +377,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
 	}
 
 	public class Behaviour : Component

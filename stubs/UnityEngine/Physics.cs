@@ -51,11 +51,8 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
-		public Vector3 point;
 		public float distance;
 		public Collider collider;
-
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct ContactPoint
@@ -96,7 +93,7 @@ namespace UnityEngine
 				{
 					best = t;
 					found = true;
-					hitInfo = new RaycastHit { point = origin + dir * t, distance = t, collider = box };
+					hitInfo = new RaycastHit { distance = t, collider = box };
 				}
 			}
 			return found;

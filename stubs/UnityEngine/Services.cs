@@ -19,9 +19,7 @@ namespace UnityEngine
 
 	public enum DeviceType
 	{
-		Unknown,
 		Handheld,
-		Console,
 		Desktop
 	}
 
@@ -205,8 +203,6 @@ namespace UnityEngine
 
 	public enum FilterMode
 	{
-		Point,
-		Bilinear,
-		Trilinear
+		Bilinear
 	}
 }

@@ -15,10 +15,6 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) : this(x, y, 0f)
-		{
-		}
-
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
@@ -72,8 +68,6 @@ namespace UnityEngine
 				return 0f;
 			return (float)(Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1f, 1f)) * Mathf.Rad2Deg);
 		}
-
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 	}
 
 	public struct Vector2
@@ -85,8 +79,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 		}
-
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 	}
 
 	/// <summary>A rotation; only the engine stand-in uses it directly.</summary>
@@ -172,10 +164,6 @@ namespace UnityEngine
 			this.g = g;
 			this.b = b;
 			this.a = a;
-		}
-
-		public Color(float r, float g, float b) : this(r, g, b, 1f)
-		{
 		}
 
 		public static Color white { get { return new Color(1, 1, 1, 1); } }

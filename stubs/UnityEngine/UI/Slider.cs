@@ -10,13 +10,11 @@ namespace UnityEngine.UI
 
 		public float minValue
 		{
-			get { return mMin; }
 			set { mMin = value; this.value = mValue; }
 		}
 
 		public float maxValue
 		{
-			get { return mMax; }
 			set { mMax = value; this.value = mValue; }
 		}
 
