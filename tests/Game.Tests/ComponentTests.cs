@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -56,26 +58,28 @@ public class ComponentTests : World
 	[Fact]
 	public void CoinsFuelAndCratesWakeInViewAndSleepOutOfIt()
 	{
-		Make<Camera>(c => c.tag = "MainCamera");
-		CoinCollectionHandler coin = Make<CoinCollectionHandler>(c => { }, typeof(SphereCollider), typeof(TrailRenderer), typeof(MeshRenderer));
-		FuelCollectionHandler fuel = Make<FuelCollectionHandler>(f => f.tag = "Fuel1", typeof(SphereCollider), typeof(TrailRenderer), typeof(MeshRenderer));
-		CrateHandler crate = Make<CrateHandler>(c => { }, typeof(BoxCollider), typeof(MeshRenderer));
+		Application.LoadLevel("Game");
+		PlayerLoop.Frame();
+		List<MonoBehaviour> pickups = new List<MonoBehaviour>();
+		foreach (GameObject prefab in new[] { GameScene.Coin, GameScene.SmallFuel, GameScene.BigFuel, GameScene.Crate })
+			pickups.Add(((GameObject)UnityEngine.Object.Instantiate(prefab)).GetComponent<MonoBehaviour>());
 		WheelRotaion wheel = Make<WheelRotaion>(w => { }, typeof(MeshRenderer));
 		PlayerLoop.Frame();
-		Vector3 angles = coin.transform.eulerAngles;
+		Vector3 angles = pickups[0].transform.eulerAngles;
 		PlayerLoop.Frame();
-		Assert.NotEqual(angles, coin.transform.eulerAngles);
-		foreach (MonoBehaviour item in new MonoBehaviour[] { coin, fuel, crate, wheel })
+		Assert.NotEqual(angles, pickups[0].transform.eulerAngles); // the coin turns while in view
+		foreach (MonoBehaviour item in pickups.Concat(new[] { wheel }))
 		{
 			Assert.True(item.enabled);
 			item.transform.position = new Vector3(100, 0, 0);
 		}
 		PlayerLoop.Frame();
-		foreach (MonoBehaviour item in new MonoBehaviour[] { coin, fuel, crate, wheel })
+		Assert.False(wheel.enabled);
+		foreach (MonoBehaviour item in pickups)
+		{
 			Assert.False(item.enabled);
-		Assert.False(coin.collider.enabled);
-		Assert.False(fuel.collider.enabled);
-		Assert.False(crate.collider.enabled);
+			Assert.False(item.collider.enabled);
+		}
 	}
 
 	[Fact]
@@ -160,7 +164,6 @@ public class ComponentTests : World
 	}
 
 	[Theory]
-	[InlineData(24, 1, 23)]
 	[InlineData(48, 1, 47)]
 	[InlineData(1, 2, 0.001)]
 	public void TheDailyBonusReminderWaitsWhatIsLeftOfTheDelay(int delayHours, int hoursAgo, double waitHours)

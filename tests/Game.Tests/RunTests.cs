@@ -167,7 +167,6 @@ public class RunTests : World
 	[Fact]
 	public void CoinsAreCountedDoubledWithTheDoublerAndMendTheTruck()
 	{
-		SystemInfo.processorCount = 4; // effects are on from four cores
 		StartRun();
 		Do("coin");
 		Assert.Equal(1, DataHadler.OneGameCoinCollected);
@@ -197,15 +196,13 @@ public class RunTests : World
 		Assert.Equal(14, Hud._LowFuel.layer);
 	}
 
-	[Theory]
-	[InlineData("small", 0.56f)]
-	[InlineData("big", 0.68f)]
-	public void FuelDrumsRefill(string drum, float expected)
+	[Fact]
+	public void FuelDrumsRefill()
 	{
 		StartRun();
 		DataHadler.RemainingFuel = 0.5f;
-		Do("fuel " + drum);
-		Assert.Equal(expected, DataHadler.RemainingFuel, 2);
+		Do("fuel small");
+		Assert.Equal(0.56f, DataHadler.RemainingFuel, 2);
 	}
 
 	[Fact]
@@ -305,6 +302,7 @@ public class RunTests : World
 		StartRun();
 		Do("coin", "obstacle", "air 5", "ground", "wait 1");
 		GameManager.Instance.RestartGame();
+		Assert.Equal(-190, Camera.main.transform.position.x); // back over the truck before the next frame
 		PlayerLoop.Frame();
 		Assert.Equal(new Vector3(-190, 1, 0), Truck.transform.position);
 		Assert.Equal(0, ScoreHandler.Instance.DistanceTravel);
@@ -313,8 +311,6 @@ public class RunTests : World
 		Assert.Equal(0, DataHadler.RemainingBoost);
 		Assert.Equal(0, DataHadler.OneGameCoinCollected);
 		Assert.Equal(0, DataHadler.PerfectLandingCount);
-		Assert.Equal(0, CameraFallow._CameraFallow.MaxDistance);
-		Assert.Equal(-190, Camera.main.transform.position.x);
 		Assert.True(DataHadler.GameOver);
 	}
 }

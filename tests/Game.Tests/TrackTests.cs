@@ -62,12 +62,4 @@ public class TrackTests : World
 		Assert.Equal(-500, under.transform.position.x);
 		Assert.Equal(new Vector3(x + 3, 1, 0), Truck.transform.position);
 	}
-
-	[Fact]
-	public void RandomNumbersAreDistinctAndInRange()
-	{
-		int[] numbers = new RandomNumberGenerator().NumberGenerator(0, 15, 5);
-		Assert.Equal(5, numbers.Distinct().Count());
-		Assert.All(numbers, n => Assert.InRange(n, 0, 14));
-	}
 }

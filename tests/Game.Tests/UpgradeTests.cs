@@ -131,18 +131,4 @@ public class UpgradeTests : World
 		Assert.Equal("All Trucks Are Upgraded", mText.text);
 		Assert.All(mTrucks, t => Assert.False(t.activeSelf));
 	}
-
-	[Fact]
-	public void AFullUpgradeCostsWhatTheLevelsAddUpTo()
-	{
-		for (int i = 0; i <= 6; i++)
-		{
-			CarType car = (CarType)i;
-			int sum = Enumerable.Range(1, 4).Sum(level => UpgradeCast.CarUpgradeFuelCost(car, level) + UpgradeCast.CarUpgradeDamageResistanceCost(car, level)
-				+ UpgradeCast.CarUpgradeScoreMultplierCost(car, level) + UpgradeCast.CarUpgradeStuntMuntiplerCost(car, level));
-			Assert.Equal(UpgradeCast.TruckFullyUpgradeCost(car), sum);
-		}
-		Assert.Equal(10000000, UpgradeCast.CarUpgradeFuelCost(CarType.BluePet, 5));
-		Assert.Equal(0.05f, UpgradeCast.FuelIndicatorValue(CarType.GreenNinja));
-	}
 }

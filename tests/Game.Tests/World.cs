@@ -21,6 +21,7 @@ public abstract class World
 		LocalNotification.CancelAll();
 		foreach (KeyValuePair<FieldInfo, object> s in sStatics)
 			s.Key.SetValue(null, s.Value);
+		SystemInfo.processorCount = 4; // as the program sets it: dust, trails and pickup effects are on
 		GameScene.Register();
 	}
 
