@@ -10,7 +10,7 @@ public class Animations
 	public static void Move(GameObject go, Vector3 from, Vector3 to, float time, float delay, bool local, EaseEffect ease = EaseEffect.linear, int loop = 0, bool reverse = false, bool pingPong = false, RTS.CallBack callBack = null)
 	{
 		Transform t = go.transform;
-		Play(go, p =>
+		Play(go, delegate (float p)
 		{
 			Vector3 value = from + (to - from) * p;
 			if(local)
@@ -23,19 +23,25 @@ public class Animations
 	public static void Scale(GameObject go, Vector3 from, Vector3 to, float time, float delay, EaseEffect ease = EaseEffect.linear, int loop = 0, bool reverse = false, bool pingPong = false, RTS.CallBack callBack = null)
 	{
 		Transform t = go.transform;
-		Play(go, p => t.localScale = from + (to - from) * p, time, delay, ease, loop, reverse, pingPong, Wrap(callBack));
+		Play(go, delegate (float p)
+		{
+			t.localScale = from + (to - from) * p;
+		}, time, delay, ease, loop, reverse, pingPong, Wrap(callBack));
 	}
 
 	public static void Rotate(GameObject go, Vector3 from, Vector3 to, float time, float delay, EaseEffect ease = EaseEffect.linear, int loop = 0, bool reverse = false, bool pingPong = false, RTS.CallBack callBack = null)
 	{
 		Transform t = go.transform;
-		Play(go, p => t.eulerAngles = from + (to - from) * p, time, delay, ease, loop, reverse, pingPong, Wrap(callBack));
+		Play(go, delegate (float p)
+		{
+			t.eulerAngles = from + (to - from) * p;
+		}, time, delay, ease, loop, reverse, pingPong, Wrap(callBack));
 	}
 
 	public static void Fade(GameObject go, float fromAlpha, float toAlpha, float time, float delay, EaseEffect ease = EaseEffect.linear, int loop = 0, bool reverse = false, bool pingPong = false, ValueChanger.CallBack callBack = null)
 	{
 		Material material = go.renderer.material;
-		Play(go, p =>
+		Play(go, delegate (float p)
 		{
 			Color c = material.color;
 			c.a = fromAlpha + (toAlpha - fromAlpha) * p;
@@ -46,8 +52,10 @@ public class Animations
 	public static void Colour(GameObject go, Color from, Color to, float time, float delay, EaseEffect ease = EaseEffect.linear, int loop = 0, bool reverse = false, bool pingPong = false, RTS.CallBack callBack = null)
 	{
 		Material material = go.renderer.material;
-		Play(go, p => material.color = new Color(from.r + (to.r - from.r) * p, from.g + (to.g - from.g) * p, from.b + (to.b - from.b) * p, from.a + (to.a - from.a) * p),
-			time, delay, ease, loop, reverse, pingPong, Wrap(callBack));
+		Play(go, delegate (float p)
+		{
+			material.color = new Color(from.r + (to.r - from.r) * p, from.g + (to.g - from.g) * p, from.b + (to.b - from.b) * p, from.a + (to.a - from.a) * p);
+		}, time, delay, ease, loop, reverse, pingPong, Wrap(callBack));
 	}
 
 	/// <summary>
@@ -68,6 +76,10 @@ public class Animations
 
 	static ValueChanger.CallBack Wrap(RTS.CallBack callBack)
 	{
-		return callBack == null ? null : new ValueChanger.CallBack(callBack);
+		if(callBack == null)
+		{
+			return null;
+		}
+		return new ValueChanger.CallBack(callBack);
 	}
 }

@@ -57,7 +57,11 @@ public class InitialCarProperties
 	/// </summary>
 	public static string GetCurCarStatus(CarType car)
 	{
-		return PlayerPrefs.GetString("CarStatus" + car, car == CarType.AirborneRazer ? "On" : "Off");
+		if(car == CarType.AirborneRazer)
+		{
+			return PlayerPrefs.GetString("CarStatus" + car, "On");
+		}
+		return PlayerPrefs.GetString("CarStatus" + car, "Off");
 	}
 
 	public static void SetCurCarStatus(CarType car, string status)

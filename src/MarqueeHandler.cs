@@ -17,7 +17,9 @@ public class MarqueeHandler
 	/// </summary>
 	public static IEnumerator TextMovement(GameObject text, GameObject dummy, Vector3 dummyStart, string value, int maxChars, float offset)
 	{
-		if((value ?? string.Empty).Length <= maxChars)
+		if(value == null)
+			value = string.Empty;
+		if(value.Length <= maxChars)
 			yield break;
 
 		Vector3 textStart = text.transform.localPosition;

@@ -270,25 +270,56 @@ public class MissionData
 	public static bool HeadStartUsed
 	{
 		get { return PlayerPrefs.GetInt("HeadStartUsed") == 1; }
-		set { PlayerPrefs.SetInt("HeadStartUsed", value ? 1 : 0); }
+		set
+		{
+			if(value)
+				PlayerPrefs.SetInt("HeadStartUsed", 1);
+			else
+				PlayerPrefs.SetInt("HeadStartUsed", 0);
+		}
 	}
 	public static bool MagnetUsed
 	{
 		get { return PlayerPrefs.GetInt("MagnetUsed") == 1; }
-		set { PlayerPrefs.SetInt("MagnetUsed", value ? 1 : 0); }
+		set
+		{
+			if(value)
+				PlayerPrefs.SetInt("MagnetUsed", 1);
+			else
+				PlayerPrefs.SetInt("MagnetUsed", 0);
+		}
 	}
 	public static bool CoinDoublerUsed
 	{
 		get { return PlayerPrefs.GetInt("CoinDoublerUsed") == 1; }
-		set { PlayerPrefs.SetInt("CoinDoublerUsed", value ? 1 : 0); }
+		set
+		{
+			if(value)
+				PlayerPrefs.SetInt("CoinDoublerUsed", 1);
+			else
+				PlayerPrefs.SetInt("CoinDoublerUsed", 0);
+		}
 	}
 	public static bool RefuelFirstTime
 	{
 		get { return PlayerPrefs.GetInt("RefuelFirstTime") == 1; }
-		set { PlayerPrefs.SetInt("RefuelFirstTime", value ? 1 : 0); }
+		set
+		{
+			if(value)
+				PlayerPrefs.SetInt("RefuelFirstTime", 1);
+			else
+				PlayerPrefs.SetInt("RefuelFirstTime", 0);
+		}
 	}
 	public static bool CollectDailyBonus
 	{
 		get { return PlayerPrefs.GetInt("CollectDailyBonus") == 1; }
-		set { PlayerPrefs.SetInt("CollectDailyBonus", value ? 1 : 0); }
-	}}
+		set
+		{
+			if(value)
+				PlayerPrefs.SetInt("CollectDailyBonus", 1);
+			else
+				PlayerPrefs.SetInt("CollectDailyBonus", 0);
+		}
+	}
+}

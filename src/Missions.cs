@@ -15,7 +15,9 @@ public class Missions
 	{
 		if(PlayerPrefs.GetInt("MissionStatus" + mission) == 2)
 			return 2;
-		return CheckForMissionActive(mission) != 0 ? 1 : 0;
+		if(CheckForMissionActive(mission) != 0)
+			return 1;
+		return 0;
 	}
 
 	/// <summary>

@@ -20,6 +20,13 @@ public class NormalGUIButton : MonoBehaviour
 	public void SetDisable(bool disable)
 	{
 		mbDisabled = disable;
-		GetComponent<MeshFilter>().mesh = disable ? _DisableStateMesh : _NormalStateMesh;
+		if(disable)
+		{
+			GetComponent<MeshFilter>().mesh = _DisableStateMesh;
+		}
+		else
+		{
+			GetComponent<MeshFilter>().mesh = _NormalStateMesh;
+		}
 	}
 }

@@ -15,13 +15,28 @@ public class ScreenHandler : MonoBehaviour
 	public void LoadScreen(string pScreenName, bool pbCameraTurn = false, float pfDelay = 0.0f)
 	{
 		GameObject old = _CurrentScreen;
-		GameObject prefab = System.Array.Find(_Screens, s => s.name == pScreenName);
+		GameObject prefab = null;
+		foreach(GameObject screen in _Screens)
+		{
+			if(screen.name == pScreenName)
+			{
+				prefab = screen;
+				break;
+			}
+		}
 		_CurrentScreen = Instantiate(prefab) as GameObject;
 		_CurrentScreen.name = pScreenName;
 		_CurrentScreen.transform.parent = transform;
 		if(old != null)
 		{
-			Destroy(old, pbCameraTurn ? pfDelay : mfDoorTime);
+			if(pbCameraTurn)
+			{
+				Destroy(old, pfDelay);
+			}
+			else
+			{
+				Destroy(old, mfDoorTime);
+			}
 		}
 	}
 }

@@ -40,8 +40,19 @@ public class ValueChanger : MonoBehaviour
 			return;
 		}
 		mfElapsed += Time.deltaTime;
-		float t = mfTime > 0 ? Mathf.Clamp01(mfElapsed / mfTime) : 1;
-		mApply(Ease(meEase, mbBackwards != mbReverse ? 1 - t : t));
+		float t = 1;
+		if(mfTime > 0)
+		{
+			t = Mathf.Clamp01(mfElapsed / mfTime);
+		}
+		if(mbBackwards != mbReverse)
+		{
+			mApply(Ease(meEase, 1 - t));
+		}
+		else
+		{
+			mApply(Ease(meEase, t));
+		}
 		if(t < 1)
 			return;
 		mfElapsed = 0;
@@ -70,7 +81,9 @@ public class ValueChanger : MonoBehaviour
 			case EaseEffect.easeInQuad:
 				return t * t;
 			case EaseEffect.easeInOutQuad:
-				return t < 0.5f ? 2 * t * t : 1 - (2 - 2 * t) * (2 - 2 * t) / 2;
+				if(t < 0.5f)
+					return 2 * t * t;
+				return 1 - (2 - 2 * t) * (2 - 2 * t) / 2;
 			case EaseEffect.easeOutBack:
 				return 1 + 2.70158f * (t - 1) * (t - 1) * (t - 1) + 1.70158f * (t - 1) * (t - 1);
 			case EaseEffect.easeOutBounce:
@@ -82,8 +95,10 @@ public class ValueChanger : MonoBehaviour
 					return 7.5625f * (t -= 2.25f / 2.75f) * t + 0.9375f;
 				return 7.5625f * (t -= 2.625f / 2.75f) * t + 0.984375f;
 			case EaseEffect.easeOutElastic:
-				if(t <= 0 || t >= 1)
-					return t <= 0 ? 0 : 1;
+				if(t <= 0)
+					return 0;
+				if(t >= 1)
+					return 1;
 				return Mathf.Pow(2, -10 * t) * Mathf.Sin((t * 10 - 0.75f) * (2 * Mathf.PI / 3)) + 1;
 			default:
 				return t;
