@@ -202,7 +202,9 @@ public class ScreenTests : World
 	[InlineData(1, "GameVr")]
 	public void TheBootLoadingScreenLoadsTheGameThenOpensItsShutters(int gameType, string scene)
 	{
-		PlayerLoop.Scenes["GameVr"] = PlayerLoop.Scenes["Game"]; // the program builds no VR scene of its own
+		System.Action game = PlayerLoop.Scenes["Game"]; // the program builds no VR scene: only this name builds the game
+		PlayerLoop.Scenes.Remove("Game");
+		PlayerLoop.Scenes[scene] = game;
 		exitScript.GameType = gameType;
 		GameLoadingScreen loading = Make<GameLoadingScreen>(l =>
 		{
