@@ -12,21 +12,17 @@ namespace UnityEngine
 		internal const float VisibleHalfWidth = 25f;
 
 		Material mMaterial;
-		bool mOwnMaterial;
 		internal bool mVisible;
 
 		public bool enabled = true;
 
-		/// <summary>This renderer's own copy of its material, made on first use.</summary>
+		/// <summary>This renderer's own material, made on first use.</summary>
 		public Material material
 		{
 			get
 			{
-				if (!mOwnMaterial)
-				{
-					mMaterial = mMaterial == null ? new Material() : new Material(mMaterial);
-					mOwnMaterial = true;
-				}
+				if (mMaterial == null)
+					mMaterial = new Material();
 				return mMaterial;
 			}
 		}
@@ -113,17 +109,6 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
-
-		public Material()
-		{
-		}
-
-		public Material(Material source)
-		{
-			name = source.name;
-			color = source.color;
-			mainTexture = source.mainTexture;
-		}
 	}
 
 	public class TextMesh : Component
