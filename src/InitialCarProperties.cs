@@ -14,7 +14,7 @@ public class InitialCarProperties
 
 	public static int GetCurFuelCapacity(CarType car)
 	{
-		return PlayerPrefs.GetInt("FuelCapacity" + car, 1 + 2 * (int)car);
+		return GetStat("FuelCapacity", car);
 	}
 
 	public static void SetCurFuelCapacity(CarType car, int value)
@@ -24,7 +24,7 @@ public class InitialCarProperties
 
 	public static int GetCurDamageResistance(CarType car)
 	{
-		return PlayerPrefs.GetInt("DamageResistance" + car, 1 + 2 * (int)car);
+		return GetStat("DamageResistance", car);
 	}
 
 	public static void SetCurDamageResistance(CarType car, int value)
@@ -34,7 +34,7 @@ public class InitialCarProperties
 
 	public static int GetCurStuntMultiplier(CarType car)
 	{
-		return PlayerPrefs.GetInt("StuntMultiplier" + car, 1 + 2 * (int)car);
+		return GetStat("StuntMultiplier", car);
 	}
 
 	public static void SetCurStuntMultiplier(CarType car, int value)
@@ -44,7 +44,7 @@ public class InitialCarProperties
 
 	public static int GetCurScoreMultiplier(CarType car)
 	{
-		return PlayerPrefs.GetInt("ScoreMultiplier" + car, 1 + 2 * (int)car);
+		return GetStat("ScoreMultiplier", car);
 	}
 
 	public static void SetCurScoreMultiplier(CarType car, int value)
@@ -53,15 +53,24 @@ public class InitialCarProperties
 	}
 
 	/// <summary>
+	/// The stored stat, at level 1 while the truck was never upgraded.
+	/// </summary>
+	static int GetStat(string stat, CarType car)
+	{
+		return PlayerPrefs.GetInt(stat + car, 1 + 2 * (int)car);
+	}
+
+	/// <summary>
 	/// "On" for a truck the player owns (AirborneRazer from the start), "Off" otherwise.
 	/// </summary>
 	public static string GetCurCarStatus(CarType car)
 	{
+		string status = "Off";
 		if(car == CarType.AirborneRazer)
 		{
-			return PlayerPrefs.GetString("CarStatus" + car, "On");
+			status = "On";
 		}
-		return PlayerPrefs.GetString("CarStatus" + car, "Off");
+		return PlayerPrefs.GetString("CarStatus" + car, status);
 	}
 
 	public static void SetCurCarStatus(CarType car, string status)

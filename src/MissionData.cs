@@ -270,56 +270,37 @@ public class MissionData
 	public static bool HeadStartUsed
 	{
 		get { return PlayerPrefs.GetInt("HeadStartUsed") == 1; }
-		set
-		{
-			if(value)
-				PlayerPrefs.SetInt("HeadStartUsed", 1);
-			else
-				PlayerPrefs.SetInt("HeadStartUsed", 0);
-		}
+		set { SetFlag("HeadStartUsed", value); }
 	}
 	public static bool MagnetUsed
 	{
 		get { return PlayerPrefs.GetInt("MagnetUsed") == 1; }
-		set
-		{
-			if(value)
-				PlayerPrefs.SetInt("MagnetUsed", 1);
-			else
-				PlayerPrefs.SetInt("MagnetUsed", 0);
-		}
+		set { SetFlag("MagnetUsed", value); }
 	}
 	public static bool CoinDoublerUsed
 	{
 		get { return PlayerPrefs.GetInt("CoinDoublerUsed") == 1; }
-		set
-		{
-			if(value)
-				PlayerPrefs.SetInt("CoinDoublerUsed", 1);
-			else
-				PlayerPrefs.SetInt("CoinDoublerUsed", 0);
-		}
+		set { SetFlag("CoinDoublerUsed", value); }
 	}
 	public static bool RefuelFirstTime
 	{
 		get { return PlayerPrefs.GetInt("RefuelFirstTime") == 1; }
-		set
-		{
-			if(value)
-				PlayerPrefs.SetInt("RefuelFirstTime", 1);
-			else
-				PlayerPrefs.SetInt("RefuelFirstTime", 0);
-		}
+		set { SetFlag("RefuelFirstTime", value); }
 	}
 	public static bool CollectDailyBonus
 	{
 		get { return PlayerPrefs.GetInt("CollectDailyBonus") == 1; }
-		set
-		{
-			if(value)
-				PlayerPrefs.SetInt("CollectDailyBonus", 1);
-			else
-				PlayerPrefs.SetInt("CollectDailyBonus", 0);
-		}
+		set { SetFlag("CollectDailyBonus", value); }
+	}
+
+	/// <summary>
+	/// A flag kept in PlayerPrefs as 1 or 0.
+	/// </summary>
+	static void SetFlag(string key, bool value)
+	{
+		if(value)
+			PlayerPrefs.SetInt(key, 1);
+		else
+			PlayerPrefs.SetInt(key, 0);
 	}
 }
