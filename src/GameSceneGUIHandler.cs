@@ -248,7 +248,7 @@ public class GameSceneGUIHandler : GUIItemsHandler
 		
 			else if (DataHadler.RemainingFuel > mfFuelIndicatVal && enableFuelIndicator) 
 			{
-				Animations.StopAnimation (_FuelReFillAmount);
+				Animations.StopAnimation (_LowFuel);
 				enableFuelIndicator = false;
 				_FuelReFillAmount.layer = 14;
 				_LowFuel.layer = 14;
@@ -257,7 +257,7 @@ public class GameSceneGUIHandler : GUIItemsHandler
 
 			else if (DataHadler.RemainingFuel < mfFuelIndicatVal && DataHadler.TruckDamaged && enableFuelIndicator) 
 			{
-				Animations.StopAnimation (_FuelReFillAmount);
+				Animations.StopAnimation (_LowFuel);
 				enableFuelIndicator = false;
 				_FuelReFillAmount.layer = 14;
 				_LowFuel.layer = 14;

@@ -156,6 +156,7 @@ public class ShopHandler : GUIItemsHandler
     else if(DataHadler.LastSelectedScreen == PrevScreen.GameOver)
     {
       DataHadler.LastSelectedScreen = PrevScreen.ShopScreen;
+      _ScreenHandler.LoadScreen("GameOver", false, 0f);
     }
     else if(DataHadler.LastSelectedScreen == PrevScreen.GamePlay)
     {

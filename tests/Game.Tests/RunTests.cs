@@ -194,6 +194,9 @@ public class RunTests : World
 		Do("fuel big");
 		Assert.Equal(0.33f, DataHadler.RemainingFuel, 2);
 		Assert.Equal(14, Hud._LowFuel.layer);
+		Vector3 scale = Hud._LowFuel.transform.localScale;
+		Do("wait 0.05");
+		Assert.Equal(scale, Hud._LowFuel.transform.localScale); // the warning's pulse stops
 	}
 
 	[Fact]

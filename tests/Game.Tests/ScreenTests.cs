@@ -81,14 +81,16 @@ public class ScreenTests : World
 		Assert.False(DataHadler.GamePause);
 	}
 
-	[Fact]
-	public void FreeCoinsOpensItsScreen()
+	[Theory]
+	[InlineData(PrevScreen.GamePlay, "BtnFreecoins", "FreeCoins")]
+	[InlineData(PrevScreen.GameOver, "BtnBack", "GameOver")]
+	public void TheShopOpensFreeCoinsOrGoesBackToGameOver(PrevScreen from, string button, string screen)
 	{
 		StartRun();
-		DataHadler.LastSelectedScreen = PrevScreen.GamePlay;
+		DataHadler.LastSelectedScreen = from;
 		GameObject.Find("ScreenManager").GetComponent<ScreenHandler>().LoadScreen("ShopScreen");
-		Do("wait 0.5", "tap BtnFreecoins");
-		Assert.Equal("FreeCoins", Screen);
+		Do("wait 0.5", "tap " + button);
+		Assert.Equal(screen, Screen);
 	}
 
 	static SettingsScript Settings()
