@@ -22,7 +22,9 @@ public class CRSpline : MonoBehaviour
 		for(int i = 0; i < path.Length; i++) 
 			path[i] = _controlPoints[i];
 		
-		path = PathControlPointGenerator(path);
+		// In play mode Start has already padded the points.
+		if(!Application.isPlaying)
+			path = PathControlPointGenerator(path);
 		
 		for(int i = 0; i < 60; i++) 
 		{

@@ -233,7 +233,7 @@ public class CarController : MonoBehaviour
 		
 		// Both sides of this comparison are in the km/h units of mfCurrentSpeed. Brake torque is
 		// not cleared here; RemoveBreak and Resume clear it.
-		if(mfCurrentSpeed < _MaxForwardSpeed)
+		else if(mfCurrentSpeed < _MaxForwardSpeed)
 		{
 			_RLWheelCollider.motorTorque = _MaxTorque;
 			_RRWheelCollider.motorTorque = _MaxTorque;

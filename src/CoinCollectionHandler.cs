@@ -31,13 +31,13 @@ public class CoinCollectionHandler : MonoBehaviour
 	{
     mtrail.enabled = false;
     msphereCollider.enabled = false;
-    mRotationVector = Vector3.forward * mfRotationSpeed * Time.deltaTime;
+    mRotationVector = Vector3.forward * mfRotationSpeed;
     enabled = false;
 	}
 
 	void Update ()
 	{
-		mCollider.Rotate(mRotationVector);
+		mCollider.Rotate(mRotationVector * Time.deltaTime);
 
     if(moveCollider)
     {

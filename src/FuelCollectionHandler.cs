@@ -40,13 +40,13 @@ public class FuelCollectionHandler : MonoBehaviour
 	{    
     msphereCollider.enabled = false;
 		mtrail.enabled = false;
-		mRotationVector = Vector3.up * mfRotationSpeed * Time.deltaTime;
+		mRotationVector = Vector3.up * mfRotationSpeed;
     enabled = false;
 	}
 
 	void Update ()
 	{
-		mCollider.Rotate(mRotationVector);
+		mCollider.Rotate(mRotationVector * Time.deltaTime);
 
     if(moveCollider)
     {

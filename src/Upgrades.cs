@@ -129,14 +129,13 @@ public class Upgrades
         // shop button is shown instead.
         if (DataHadler.TotalCoinCollected >= amount)
         {
-			// This is checked before the increment below, so it reflects the truck as it was
-			// before this purchase.
+			// Raises the stored value by one, which is exactly one upgrade level.
+			fun1(UpgradeAvailableTruck, (fun2(UpgradeAvailableTruck) + 1));
+			// Checked after the increment, so the purchase that completes the truck is reported.
 			if (CheckForTruckFullyUpgrade(UpgradeAvailableTruck))
 			{
 				DataHadler.SendToGA("Fully Upgraded",UpgradeAvailableTruck+"","GameOver",UpgradeCast.TruckFullyUpgradeCost(UpgradeAvailableTruck)+"");
 			}
-			// Raises the stored value by one, which is exactly one upgrade level.
-			fun1(UpgradeAvailableTruck, (fun2(UpgradeAvailableTruck) + 1));
 
             // Every upgrade purchase counts toward all three coin-spending mission totals.
             MissionData.Coins5000ForUpgradingTruck += amount;

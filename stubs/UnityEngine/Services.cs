@@ -155,6 +155,9 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get { return PlayerLoop.sLoadedLevel; } }
 
+		/// <summary>The scripts run only in play mode here.</summary>
+		public static bool isPlaying { get { return true; } }
+
 		/// <summary>At the end of the frame, destroys every object not kept and builds the named scene.</summary>
 		public static void LoadLevel(string name)
 		{
