@@ -65,10 +65,8 @@ public class CRSpline : MonoBehaviour
 	/// </summary>
 	Vector3[] PathControlPointGenerator(Vector3[] path)
 	{
-		Vector3[] array = path;
-		Vector3[] ret = new Vector3[array.Length+2];	
-		System.Array.Copy(array,0,ret,1,array.Length);	
-		ret[0] = ret[1]-ret[2];
+		Vector3[] ret = new Vector3[path.Length+2];	
+		System.Array.Copy(path,0,ret,1,path.Length);	
 		ret[0] = ret[1] + (ret[1] - ret[2]);
 		ret[ret.Length-1] = ret[ret.Length-2]+(ret[ret.Length-2]-ret[ret.Length-3]);
 		

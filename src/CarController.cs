@@ -133,7 +133,7 @@ public class CarController : MonoBehaviour
 	void Start ()
 	{
 		// Only layer 10 is hit by the ground raycast in Update.
-		mlayer.value = mlayer.value = 1 << 10;
+		mlayer.value = 1 << 10;
 		mScrCountRotation = CountRotation.Instance;
 		mScrCarPropInstance = new CarProperty();
 		mRigidbody = rigidbody;
@@ -343,7 +343,7 @@ public class CarController : MonoBehaviour
 			if(CameraCanBeShake)
 			{
 				CameraCanBeShake = false;
-				if(CameraFallow._CameraFallow.MaxDistance >= CameraShake._CameraShake.MaxCarHeight/1)
+				if(CameraFallow._CameraFallow.MaxDistance >= CameraShake._CameraShake.MaxCarHeight)
 				{
 					shInstance.PlayAudio(shInstance.gpIntroSound,true);
 					CarDamageHandler.Instance.GroundEffectParticle.Play();

@@ -62,14 +62,13 @@ public class CoinCollectionHandler : MonoBehaviour
 
 	void OnTriggerEnter(Collider Other)
 	{
-    SoundHandler shin = shInstance;
     moveCollider = true;
     mCollider.gameObject.layer = 15;
 
     if(DataHadler.MachineProcessorCount >= 4)
     {
       ParticleManager._Instance.CollectCoinFX(_Truck.position);
-      shin.PlayAudio(shin.gpCoinCollected, true);
+      shInstance.PlayAudio(shInstance.gpCoinCollected, true);
     }
 
     CountCoin();

@@ -155,7 +155,7 @@ public class GamePauseScreenHandler : GUIItemsHandler {
 						 // "Game" scene.
 						 StartCoroutine(OnRestart());
 						shInstance.PlayAudio(shInstance.bcNormal);
-						BlinkAnimation.Instance.ExitAnimation(new RTS.CallBack(ReloadGame));
+						BlinkAnimation.Instance.ExitAnimation(ReloadGame);
 					break;
 				
 				default:

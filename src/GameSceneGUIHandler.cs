@@ -124,7 +124,7 @@ public class GameSceneGUIHandler : GUIItemsHandler
 
 		// FindChild returns null when a child is missing, so this chain throws unless the "Car"
 		// object has BodyCollider/CarCollectable under it.
-		truck = GameObject.FindGameObjectWithTag("Car").transform.FindChild("BodyCollider").FindChild("CarCollectable").gameObject;;
+		truck = GameObject.FindGameObjectWithTag("Car").transform.FindChild("BodyCollider").FindChild("CarCollectable").gameObject;
 		SphereCollider sphereCollider = truck.GetComponent<SphereCollider>();
 		sphereCollider.radius = 1.05f;
 		gameObject.name = "GamePlay";

@@ -58,7 +58,7 @@ public class LoadingScreenHandler : GUIItemsHandler {
 
 	void LoadGameplay()
 	{
-		GetComponent<LoadingScreenHandler>()._ScreenHandler .LoadScreen("GamePlayGUIScreen", false, 0.0f);
+		_ScreenHandler.LoadScreen("GamePlayGUIScreen", false, 0.0f);
 		GameManager.Instance.DestroyLoadingImg ();
 	}
 

@@ -115,7 +115,7 @@ public class Upgrades
         int i = (int)UpgradeAvailableTruck;
         int value = fun(UpgradeAvailableTruck) - (2*(i));
         
-        Mesh meshPlane = (Mesh)barArray[(value - 1)];
+        Mesh meshPlane = barArray[value - 1];
         bar.GetComponent<MeshFilter>().mesh = meshPlane;
         upgradeBtn.SetActive(true);
         truckBuyBtn.SetActive(false);
