@@ -1,25 +1,27 @@
+using UnityEngine;
+
 /// <summary>
 /// Rewrites the UVs of 53 meshes per variant, loaded from Resources. A missing mesh loads as null
 /// and throws in the loops.
 /// </summary>
-public class UVMap : UnityEngine.MonoBehaviour 
+public class UVMap : MonoBehaviour 
 {
 	
-	UnityEngine.Mesh[] XYmesh;
-	UnityEngine.Mesh[] XYDownMesh;
-	UnityEngine.Mesh[] XZmesh;
+	Mesh[] XYmesh;
+	Mesh[] XYDownMesh;
+	Mesh[] XZmesh;
 	
 	void Start () 
 	{
-		XYmesh = new UnityEngine.Mesh[53];
-		XYDownMesh = new UnityEngine.Mesh[53];
-		XZmesh = new UnityEngine.Mesh[53];
+		XYmesh = new Mesh[53];
+		XYDownMesh = new Mesh[53];
+		XZmesh = new Mesh[53];
 		
 		for(int i = 0; i < 53; i++) 
 		{
-			XYmesh[i] = UnityEngine.Resources.Load("Mesh/PathPartXYUp"+i) as UnityEngine.Mesh;
-			XYDownMesh[i] = UnityEngine.Resources.Load("Mesh/PathPartXYDown"+i) as UnityEngine.Mesh;
-			XZmesh[i] = UnityEngine.Resources.Load("Mesh/PathPartXZ"+i) as UnityEngine.Mesh;
+			XYmesh[i] = Resources.Load("Mesh/PathPartXYUp"+i) as Mesh;
+			XYDownMesh[i] = Resources.Load("Mesh/PathPartXYDown"+i) as Mesh;
+			XZmesh[i] = Resources.Load("Mesh/PathPartXZ"+i) as Mesh;
 		}
 		
 		XYUVChange(XYmesh,0.235f);
@@ -28,19 +30,19 @@ public class UVMap : UnityEngine.MonoBehaviour
 		
 	}
 	
-	void XYUVChange(UnityEngine.Mesh[] XYmesh, float y) 
+	void XYUVChange(Mesh[] XYmesh, float y) 
 	{
 		for(int i = 0; i < XYmesh.Length; i++) 
 		{
-			UnityEngine.Vector3[] verticeArr = XYmesh[i].vertices;
-			UnityEngine.Vector2[] uvs = new UnityEngine.Vector2[verticeArr.Length];
+			Vector3[] verticeArr = XYmesh[i].vertices;
+			Vector2[] uvs = new Vector2[verticeArr.Length];
 			
 			// Vertices are taken in pairs, so an odd count reads past the end. U follows the even
 			// vertex's x, so the texture repeats once per unit along the track.
 			for(int j = 0; j < uvs.Length; j+=2) 
 			{
-				uvs[j] = new UnityEngine.Vector2(verticeArr[j].x,y);
-				uvs[j+1] = new UnityEngine.Vector2(verticeArr[j].x,0);
+				uvs[j] = new Vector2(verticeArr[j].x,y);
+				uvs[j+1] = new Vector2(verticeArr[j].x,0);
 			}
 			XYmesh[i].uv = uvs; 
 		}
@@ -50,13 +52,13 @@ public class UVMap : UnityEngine.MonoBehaviour
 	{
 		for(int i = 0; i < XZmesh.Length; i++) 
 		{
-			UnityEngine.Vector3[] verticeArr = XZmesh[i].vertices;
-			UnityEngine.Vector2[] uvs = new UnityEngine.Vector2[verticeArr.Length];
+			Vector3[] verticeArr = XZmesh[i].vertices;
+			Vector2[] uvs = new Vector2[verticeArr.Length];
 			
 			for(int j = 0; j < uvs.Length; j+=2) 
 			{
-				uvs[j] = new UnityEngine.Vector2(verticeArr[j].x,0.235f);
-				uvs[j+1] = new UnityEngine.Vector2(verticeArr[j].x,1f);
+				uvs[j] = new Vector2(verticeArr[j].x,0.235f);
+				uvs[j+1] = new Vector2(verticeArr[j].x,1f);
 			}
 			XZmesh[i].uv = uvs; 
 		}
