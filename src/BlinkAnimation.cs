@@ -56,14 +56,14 @@ public class BlinkAnimation : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Closes only: the panels stay shut, and fun runs when the bottom one arrives.
+	/// Closes only: the panels stay shut, and callBack runs when the bottom one arrives.
 	/// </summary>
-	public void ExitAnimation(CallBack fun)
+	public void ExitAnimation(CallBack callBack)
 	{
 		gameObject.SetActive(true);
 		Animations.Move(_top,new Vector3(0, 3.84f * Screen.height/768f,_top.transform.localPosition.z),new Vector3(0,0, _top.transform.localPosition.z),0.3f,0,true,EaseEffect.easeInQuad,0,false,false,null);
 
-		Animations.Move(_bottom,new Vector3(0, -3.84f * Screen.height/768f, _bottom.transform.localPosition.z),new Vector3(0,0, _bottom.transform.localPosition.z),0.3f,0,true,EaseEffect.easeInQuad,0,false,false,fun);
+		Animations.Move(_bottom,new Vector3(0, -3.84f * Screen.height/768f, _bottom.transform.localPosition.z),new Vector3(0,0, _bottom.transform.localPosition.z),0.3f,0,true,EaseEffect.easeInQuad,0,false,false,callBack);
 
 	    shInstance.PlayAudio(shInstance.tranDoor, true);
 	}

@@ -419,7 +419,7 @@ public class GameSceneGUIHandler : GUIItemsHandler
 
 	}
 
-	private void FadeOutPowerUpPopUp(GameObject powerUpObjectText,GameObject powerUpBuyText,GameObject powerUpBtn, GameObject powerUpImage, GameObject coinImage, ValueChanger.CallBack fun = null)
+	private void FadeOutPowerUpPopUp(GameObject powerUpObjectText,GameObject powerUpBuyText,GameObject powerUpBtn, GameObject powerUpImage, GameObject coinImage, ValueChanger.CallBack callBack = null)
 	{
 		if(powerUpObjectText.activeSelf)
 		{
@@ -431,7 +431,7 @@ public class GameSceneGUIHandler : GUIItemsHandler
 			Animations.Fade (powerUpBuyText,1,0,0.5f,0.0f, EaseEffect.linear, 0, false, false, null);
 		}
 		Animations.Fade (powerUpBtn,1,0,0.5f,0.0f, EaseEffect.linear, 0, false, false, null);
-		Animations.Fade (powerUpImage,1,0,0.5f,0.0f, EaseEffect.linear, 0, false, false, fun);
+		Animations.Fade (powerUpImage,1,0,0.5f,0.0f, EaseEffect.linear, 0, false, false, callBack);
 
 	}
 

@@ -8,8 +8,8 @@ using UnityEngine;
 public class Upgrades 
 {
 
-	public delegate int CarGetPropertiesDelegate(CarType x);
-    public delegate void CarSetPropertiesDelegate(CarType x,int y);
+	public delegate int CarGetPropertiesDelegate(CarType car);
+    public delegate void CarSetPropertiesDelegate(CarType car,int value);
    
 	
 
@@ -110,10 +110,10 @@ public class Upgrades
 	/// The bar mesh is chosen by level - 1, so the level must be between 1 and barArray.Length.
 	/// Level 0 would give index -1 and throw.
 	/// </summary>
-	private static void DisplayBar(CarGetPropertiesDelegate fun,GameObject bar,Mesh[] barArray,GameObject upgradeBtn,GameObject truckBuyBtn,GameObject shopBtn)
+	private static void DisplayBar(CarGetPropertiesDelegate getProperty,GameObject bar,Mesh[] barArray,GameObject upgradeBtn,GameObject truckBuyBtn,GameObject shopBtn)
 	{
         int i = (int)UpgradeAvailableTruck;
-        int value = fun(UpgradeAvailableTruck) - (2*(i));
+        int value = getProperty(UpgradeAvailableTruck) - (2*(i));
         
         Mesh meshPlane = barArray[value - 1];
         bar.GetComponent<MeshFilter>().mesh = meshPlane;
@@ -123,14 +123,14 @@ public class Upgrades
     }				
 
 
-    private static void OnPropBtnClick(CarSetPropertiesDelegate fun1,CarGetPropertiesDelegate fun2, int amount,GameObject bar,Mesh[] barArray,NormalGUIButton btn,Mesh fullyUpgrade,TextMesh DisplayText,GameObject upgradeBtn,GameObject truckBuyBtn,GameObject shopBtn,TextMesh totalAmount)
+    private static void OnPropBtnClick(CarSetPropertiesDelegate setProperty,CarGetPropertiesDelegate getProperty, int amount,GameObject bar,Mesh[] barArray,NormalGUIButton btn,Mesh fullyUpgrade,TextMesh DisplayText,GameObject upgradeBtn,GameObject truckBuyBtn,GameObject shopBtn,TextMesh totalAmount)
     {
         // With too few coins nothing is spent. The bar and the upgrade button are hidden and the
         // shop button is shown instead.
         if (DataHadler.TotalCoinCollected >= amount)
         {
 			// Raises the stored value by one, which is exactly one upgrade level.
-			fun1(UpgradeAvailableTruck, (fun2(UpgradeAvailableTruck) + 1));
+			setProperty(UpgradeAvailableTruck, (getProperty(UpgradeAvailableTruck) + 1));
 			// Checked after the increment, so the purchase that completes the truck is reported.
 			if (CheckForTruckFullyUpgrade(UpgradeAvailableTruck))
 			{
@@ -143,8 +143,8 @@ public class Upgrades
             MissionData.Coins25000ForUpgradingTruck += amount;
 
 			// The bar is refreshed after the increment so it shows the new level.
-			DisplayBar(fun2,bar,barArray,upgradeBtn,truckBuyBtn,shopBtn);
-            int propVal = fun2(UpgradeAvailableTruck) - (2 * (int)UpgradeAvailableTruck);
+			DisplayBar(getProperty,bar,barArray,upgradeBtn,truckBuyBtn,shopBtn);
+            int propVal = getProperty(UpgradeAvailableTruck) - (2 * (int)UpgradeAvailableTruck);
             DisableButton(propVal,btn,fullyUpgrade,DisplayText);
             // Coins are deducted only after the property has been raised. The shown total is
             // refreshed right after.
