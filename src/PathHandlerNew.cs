@@ -261,16 +261,16 @@ public class PathHandlerNew : MonoBehaviour {
 	{	
 		// start and end paths
 		count++;
-		startPath.position = new Vector3(-40.96f*count,0,0);
-		mCityEnvContainer._startPathBG.position = new Vector3(-40.96f*count,0,0);
-		mForestEnvContainer._startPathBG.position = new Vector3(-40.96f*count,0,0);
-		mDesertEnvContainer._startPathBG.position = new Vector3(-40.96f*count,0,0);
+		startPath.position = new Vector3(-mfPathLength*count,0,0);
+		mCityEnvContainer._startPathBG.position = new Vector3(-mfPathLength*count,0,0);
+		mForestEnvContainer._startPathBG.position = new Vector3(-mfPathLength*count,0,0);
+		mDesertEnvContainer._startPathBG.position = new Vector3(-mfPathLength*count,0,0);
 
 		count++;
-		revivePath.position = new Vector3(-40.96f*count,0,0); //-40.96 return path
-		mCityEnvContainer._revivePathBG.position = new Vector3(-40.96f*count,0,0);
-		mForestEnvContainer._revivePathBG.position = new Vector3(-40.96f*count,0,0);
-		mDesertEnvContainer._revivePathBG.position = new Vector3(-40.96f*count,0,0);
+		revivePath.position = new Vector3(-mfPathLength*count,0,0); //-40.96 return path
+		mCityEnvContainer._revivePathBG.position = new Vector3(-mfPathLength*count,0,0);
+		mForestEnvContainer._revivePathBG.position = new Vector3(-mfPathLength*count,0,0);
+		mDesertEnvContainer._revivePathBG.position = new Vector3(-mfPathLength*count,0,0);
 
 
 		// mid paths 
@@ -279,23 +279,23 @@ public class PathHandlerNew : MonoBehaviour {
 				if(i < 15)
 				{
 					count++;
-					easylevelpath[i].position = new Vector3(-40.96f*count,0,0);
-					mCityEnvContainer._easyLevelPathBG[i].position = new Vector3(-40.96f*count,0,0);
-					mForestEnvContainer._easyLevelPathBG[i].position = new Vector3(-40.96f*count,0,0);
-					mDesertEnvContainer._easyLevelPathBG[i].position = new Vector3(-40.96f*count,0,0);
+					easylevelpath[i].position = new Vector3(-mfPathLength*count,0,0);
+					mCityEnvContainer._easyLevelPathBG[i].position = new Vector3(-mfPathLength*count,0,0);
+					mForestEnvContainer._easyLevelPathBG[i].position = new Vector3(-mfPathLength*count,0,0);
+					mDesertEnvContainer._easyLevelPathBG[i].position = new Vector3(-mfPathLength*count,0,0);
 
 					count++;
-					mediumlevelpath[i].position = new Vector3(-40.96f*count,0,0);
-					mCityEnvContainer._mediumLevelPathBG[i].position = new Vector3(-40.96f*count,0,0);
-					mForestEnvContainer._mediumLevelPathBG[i].position = new Vector3(-40.96f*count,0,0);
-					mDesertEnvContainer._mediumLevelPathBG[i].position = new Vector3(-40.96f*count,0,0);
+					mediumlevelpath[i].position = new Vector3(-mfPathLength*count,0,0);
+					mCityEnvContainer._mediumLevelPathBG[i].position = new Vector3(-mfPathLength*count,0,0);
+					mForestEnvContainer._mediumLevelPathBG[i].position = new Vector3(-mfPathLength*count,0,0);
+					mDesertEnvContainer._mediumLevelPathBG[i].position = new Vector3(-mfPathLength*count,0,0);
 				}
 
 				count++;
-				hardlevelpath[i].position = new Vector3(-40.96f*count,0,0);
-				mCityEnvContainer._hardLevelPathBG[i].position = new Vector3(-40.96f*count,0,0);
-				mForestEnvContainer._hardLevelPathBG[i].position = new Vector3(-40.96f*count,0,0);
-				mDesertEnvContainer._hardLevelPathBG[i].position = new Vector3(-40.96f*count,0,0);
+				hardlevelpath[i].position = new Vector3(-mfPathLength*count,0,0);
+				mCityEnvContainer._hardLevelPathBG[i].position = new Vector3(-mfPathLength*count,0,0);
+				mForestEnvContainer._hardLevelPathBG[i].position = new Vector3(-mfPathLength*count,0,0);
+				mDesertEnvContainer._hardLevelPathBG[i].position = new Vector3(-mfPathLength*count,0,0);
 			}
 
 		// Scenery must be chosen after parking, because CreateRandomPath moves the active
