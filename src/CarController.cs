@@ -284,14 +284,16 @@ public class CarController : MonoBehaviour
 			if(other.collider.CompareTag("Path"))
 			{	
 				// A body hit on the path counts as a landing without shake or boost, because
-				// CameraCanBeShake is cleared before the wheel check sees the ground.
+				// CameraCanBeShake is cleared before the wheel check sees the ground. It gives the
+				// landing's full engine volume and dust, since that check then skips its landing.
 				if(other.contacts[0].thisCollider.CompareTag("CarBody"))
 				{
 					mScrCountRotation.SetInitialValue();
 					CameraFallow._CameraFallow.MaxDistance = 0;
 					mbIsgrounded = true;
 					CameraCanBeShake = false;
-					ParticleManager._Instance.ActivateDust(false,DustParticleRenderer,DustParticle);
+					maudio.volume = 1;
+					ParticleManager._Instance.ActivateDust(true,DustParticleRenderer,DustParticle);
 				}
 			}
 		}
