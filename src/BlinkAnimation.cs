@@ -72,10 +72,10 @@ public class BlinkAnimation : MonoBehaviour {
         get { return mScrInstance; }
     }
 
-    public void SetPosition(int val=0)
+    public void SetPosition(int index=0)
     {
-        transform.position = CirclePoint.DefaultPosition(14.5f,val);
-        transform.eulerAngles = new Vector3(0,CirclePoint.DefaultRotation(val),0);
+        transform.position = CirclePoint.DefaultPosition(14.5f,index);
+        transform.eulerAngles = new Vector3(0,CirclePoint.DefaultRotation(index),0);
     }
 
 	/// <summary>

@@ -28,10 +28,10 @@ public class CRSpline : MonoBehaviour
 		
 		for(int i = 0; i < 60; i++) 
 		{
-			float val1 = i/60.0f;
-			float val2 = (i+1)/60.0f;
-			Vector3 point1 = Interp(path,val1);
-			Vector3 point2 = Interp(path,val2);
+			float t1 = i/60.0f;
+			float t2 = (i+1)/60.0f;
+			Vector3 point1 = Interp(path,t1);
+			Vector3 point2 = Interp(path,t2);
 			Gizmos.DrawLine(point1,point2);
 		}
 	}

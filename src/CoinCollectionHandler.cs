@@ -11,7 +11,7 @@ public class CoinCollectionHandler : MonoBehaviour
   float       mfRotationSpeed;
   bool        moveCollider;
   bool        mbEnable;
-  float val;
+  float mfPullBlend;
   Collider    msphereCollider;
   TrailRenderer mtrail;
 
@@ -49,8 +49,8 @@ public class CoinCollectionHandler : MonoBehaviour
 
       if(Vector3.Distance(mCollider.position, _Truck.position) > 1f)
       {
-        val = Mathf.MoveTowards(val, 1f, Time.deltaTime);
-        mCollider.position = Vector3.Lerp(mCollider.position, _Truck.position, val);        
+        mfPullBlend = Mathf.MoveTowards(mfPullBlend, 1f, Time.deltaTime);
+        mCollider.position = Vector3.Lerp(mCollider.position, _Truck.position, mfPullBlend);        
       }
       else
       {
@@ -86,7 +86,7 @@ public class CoinCollectionHandler : MonoBehaviour
 
   void OnBecameInvisible()
 	{
-    val = 0;
+    mfPullBlend = 0;
     mfTime = 0f;
     mtrail.enabled = false;
 		mCollider.gameObject.layer = 14;
@@ -103,13 +103,13 @@ public class CoinCollectionHandler : MonoBehaviour
       DataHadler.TotalCoinCollected += DataHadler.CoinDoublerMul;
     }    
 
-    CarDamageHandler h = CarDamageHandler.Instance;
+    CarDamageHandler damageHandler = CarDamageHandler.Instance;
 
-    h.CoinCollectedForHealth += DataHadler.CoinDoublerMul;
+    damageHandler.CoinCollectedForHealth += DataHadler.CoinDoublerMul;
 
-    if((h.CoinCollectedForHealth) / 100 == 1)
+    if((damageHandler.CoinCollectedForHealth) / 100 == 1)
     {
-      h.CoinCollectedForHealth = h.CoinCollectedForHealth % 100;
+      damageHandler.CoinCollectedForHealth = damageHandler.CoinCollectedForHealth % 100;
       DataHadler.TruckHealth += 0.01f;
     }
 

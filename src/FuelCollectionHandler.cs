@@ -12,7 +12,7 @@ public class FuelCollectionHandler : MonoBehaviour
   float       mfRotationSpeed;
   bool        moveCollider;
   bool        mbEnableUpdate;
-  float val;
+  float mfPullBlend;
   Collider    msphereCollider;
   TrailRenderer mtrail;
   
@@ -58,8 +58,8 @@ public class FuelCollectionHandler : MonoBehaviour
       
       if(Vector3.Distance(mCollider.position, _Truck.position) > 1f)
       {
-        val = Mathf.MoveTowards(val, 1f, Time.deltaTime);
-        mCollider.position = Vector3.Lerp(mCollider.position, _Truck.position, val);
+        mfPullBlend = Mathf.MoveTowards(mfPullBlend, 1f, Time.deltaTime);
+        mCollider.position = Vector3.Lerp(mCollider.position, _Truck.position, mfPullBlend);
       }
       else
       {
@@ -94,7 +94,7 @@ public class FuelCollectionHandler : MonoBehaviour
 
 	void OnBecameInvisible()
 	{
-    val = 0;
+    mfPullBlend = 0;
     mfTime = 0f;
     moveCollider = false;
     mtrail.enabled = false;

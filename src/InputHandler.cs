@@ -7,8 +7,8 @@ public class InputHandler : MonoBehaviour {
 	public LayerMask _layer=-1;	
 	private static float mfTouchValue=0; 
 
-	private float val1=0;
-	private float val2=0;
+	private float mfNegativeBlend=0;
+	private float mfPositiveBlend=0;
 	private float mfTouchSenstivity=1.5f;
 
 	//Touch Controls
@@ -60,31 +60,31 @@ public class InputHandler : MonoBehaviour {
 						if(Input.mousePosition.x < Screen.width/2){
 							// The blend factor grows 1.5 per second and Lerp caps it at 1, so the
 							// target is reached after about 0.67 s.
-							val1=Mathf.MoveTowards(val1,1.3f,mfTouchSenstivity*Time.deltaTime);
-							mfTouchValue=Mathf.Lerp(mfTouchValue,-1f,val1);
+							mfNegativeBlend=Mathf.MoveTowards(mfNegativeBlend,1.3f,mfTouchSenstivity*Time.deltaTime);
+							mfTouchValue=Mathf.Lerp(mfTouchValue,-1f,mfNegativeBlend);
 						}
 						else{
 							
-							val2=Mathf.MoveTowards(val2,1.3f,mfTouchSenstivity*Time.deltaTime);
-							mfTouchValue=Mathf.Lerp(mfTouchValue,1f,val2);
+							mfPositiveBlend=Mathf.MoveTowards(mfPositiveBlend,1.3f,mfTouchSenstivity*Time.deltaTime);
+							mfTouchValue=Mathf.Lerp(mfTouchValue,1f,mfPositiveBlend);
 						}
 					}
 					else{
 						if(Input.mousePosition.x > Screen.width/2){
-							val1=Mathf.MoveTowards(val1,1.3f,mfTouchSenstivity*Time.deltaTime);
-							mfTouchValue=Mathf.Lerp(mfTouchValue,-1f,val1);
+							mfNegativeBlend=Mathf.MoveTowards(mfNegativeBlend,1.3f,mfTouchSenstivity*Time.deltaTime);
+							mfTouchValue=Mathf.Lerp(mfTouchValue,-1f,mfNegativeBlend);
 						}
 						else{
 							
-							val2=Mathf.MoveTowards(val2,1.3f,mfTouchSenstivity*Time.deltaTime);
-							mfTouchValue=Mathf.Lerp(mfTouchValue,1f,val2);
+							mfPositiveBlend=Mathf.MoveTowards(mfPositiveBlend,1.3f,mfTouchSenstivity*Time.deltaTime);
+							mfTouchValue=Mathf.Lerp(mfTouchValue,1f,mfPositiveBlend);
 						}
 					}
 			}
 			else{
 				// On release, steering returns to 0 at 2 per second, which takes 0.5 s from full
 				// lock.
-				val1=0;val2=0;
+				mfNegativeBlend=0;mfPositiveBlend=0;
 				mfTouchValue=Mathf.MoveTowards(mfTouchValue,0,2f*Time.deltaTime);
 
 			}
