@@ -334,10 +334,10 @@ public class GameSceneGUIHandler : GUIItemsHandler
 			break;
 		}
 }
-	public void UpdateScore(int distance)
+	public void UpdateScore(int score)
 	{
 
-		ScoreText.text = string.Empty + distance;
+		ScoreText.text = string.Empty + score;
 	}
 
 	public void UpdateCoinCount(int collectedCoin)

@@ -188,8 +188,8 @@ public class Upgrades
 					break;
 					
 		   case UpgradeType.ScoreMultplier:
-			int scorefuelValue = UpgradeCast.CarUpgradeScoreMultplierCost(UpgradeAvailableTruck,InitialCarProperties.GetCurScoreMultiplier(UpgradeAvailableTruck) - (2 * (int)UpgradeAvailableTruck));
-			OnPropBtnClick(InitialCarProperties.SetCurScoreMultiplier,InitialCarProperties.GetCurScoreMultiplier,scorefuelValue,bar,barArray,btn,fullyUpgrade,DisplayText,upgradeBtn,truckBuyBtn,shopBtn,totalCoin);
+			int scoreValue = UpgradeCast.CarUpgradeScoreMultplierCost(UpgradeAvailableTruck,InitialCarProperties.GetCurScoreMultiplier(UpgradeAvailableTruck) - (2 * (int)UpgradeAvailableTruck));
+			OnPropBtnClick(InitialCarProperties.SetCurScoreMultiplier,InitialCarProperties.GetCurScoreMultiplier,scoreValue,bar,barArray,btn,fullyUpgrade,DisplayText,upgradeBtn,truckBuyBtn,shopBtn,totalCoin);
 			costText.text = "" + UpgradeCast.CarUpgradeScoreMultplierCost(UpgradeAvailableTruck,InitialCarProperties.GetCurScoreMultiplier(UpgradeAvailableTruck) - (2 * (int)UpgradeAvailableTruck));
 			break;
 			  
