@@ -108,7 +108,7 @@ public class CarController : MonoBehaviour
 		_ScrCarController = this;
 		CarInitialPosition = transform.position;
 		CarInitialRotation = transform.eulerAngles;
-		// The handler Instance setters shown keep only the first value they are given, so these
+		// The handlers' Instance setters keep only the first value they are given, so these
 		// assignments do nothing once an instance is already stored.
 		ScoreHandler.Instance = GetComponent<ScoreHandler>();
 		FuelHandler.Instance = GetComponent<FuelHandler>();
